@@ -119,17 +119,17 @@ public class MenuTests
 				string name = Convert.ToBase64String (Encoding.UTF8.GetBytes ("Bob" + i));
 				new WWW ("http://www.telnedex.example/leaderboardudid/savedata/killenemy/other" + i + "/" + name + "/" + (1000 - 100 * i) + "/0/4");
 			}
-			PlayerPrefs.SetString ("username", "Ann");
+			PlayerPrefs.SetString ("username", "Пётр");
 			PlayerPrefs.SetInt ("totalscore", 300);
 			PlayerPrefs.SetInt ("levelunlocked", 2);
 			Program.Open ("Menu");
 			Program.Run ("click Leaderboard");
 			Program.Run ("click top rank");
 			Program.Run ("wait 1");
-			Assert.Contains ("LEVEL 1 Bob1 900 4 2 Bob2 800 4 3 Bob3 700 4 4 Bob4 600 4 5 Ann 300 2 _", string.Join (" ", Engine.captions));
+			Assert.Contains ("LEVEL 1 Bob1 900 4 2 Bob2 800 4 3 Bob3 700 4 4 Bob4 600 4 5 Пётр 300 2 _", string.Join (" ", Engine.captions));
 			Program.Run ("click my rank");
 			Program.Run ("wait 1");
-			Assert.Contains ("LEVEL 2 Bob2 800 4 3 Bob3 700 4 4 Bob4 600 4 5 Ann 300 2 _", string.Join (" ", Engine.captions));
+			Assert.Contains ("LEVEL 2 Bob2 800 4 3 Bob3 700 4 4 Bob4 600 4 5 Пётр 300 2 _", string.Join (" ", Engine.captions));
 		} finally {
 			HttpClient.DefaultProxy = noProxy;
 		}

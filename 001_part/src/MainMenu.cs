@@ -113,9 +113,9 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public IEnumerator sendscore ()
 	{
-		// The name goes into the URL as Base64 of its UTF-8 bytes rather than as raw text.
+		// The name goes into the URL as escaped Base64 of its UTF-8 bytes rather than as raw text.
 		byte[] bytesToEncode = System.Text.Encoding.UTF8.GetBytes (PlayerPrefs.GetString ("username", "PlayerName"));
-		string encodedText = System.Convert.ToBase64String (bytesToEncode);
+		string encodedText = System.Uri.EscapeDataString (System.Convert.ToBase64String (bytesToEncode));
 		
 		// A missing total score is sent as 0 and a missing unlocked level as 1.
 		string webtext = "http://www.telnedex.example/leaderboardudid/savedata/killenemy/" + SystemInfo.deviceUniqueIdentifier + "/" + encodedText + "/" + PlayerPrefs.GetInt ("totalscore") + "/0/" + PlayerPrefs.GetInt ("levelunlocked", 1); 

@@ -8,6 +8,7 @@ using System.Text;
 using System.Xml.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Http.Features;
 
 namespace Leaderboard
 {
@@ -21,11 +22,18 @@ namespace Leaderboard
 		{
 			WebApplication app = WebApplication.CreateBuilder (args).Build ();
 			List<Row> rows = new List<Row> ();
-			// The name comes as Base64 of its UTF-8 bytes; a device's new score replaces its row.
+			// Behind http_proxy the request line holds the whole address, which Kestrel unescapes
+			// whole; routing goes by its still escaped path, so a '/' in the Base64 name stays in it.
+			app.Use ((context, next) => {
+				context.Request.Path = new PathString (new Uri (new Uri ("http://localhost"), context.Features.Get<IHttpRequestFeature> ().RawTarget).AbsolutePath);
+				return next (context);
+			});
+			app.UseRouting ();
+			// The name comes as escaped Base64 of its UTF-8 bytes; a device's new score replaces its row.
 			app.MapGet ("/leaderboardudid/savedata/{game}/{udid}/{name}/{score}/{x}/{level}", (string game, string udid, string name, int score, int level) => {
 				lock (rows) {
 					rows.RemoveAll (r => r.Game == game && r.Udid == udid);
-					rows.Add (new Row (game, udid, Encoding.UTF8.GetString (Convert.FromBase64String (name)), score, level));
+					rows.Add (new Row (game, udid, Encoding.UTF8.GetString (Convert.FromBase64String (Uri.UnescapeDataString (name))), score, level));
 				}
 				return "ok";
 			});
