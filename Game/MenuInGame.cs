@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class MenuInGame : MonoBehaviour {
 
-	// Use this for initialization
-	public MenuInGame()
-	{
-	}
-
 	/// <summary>
 	/// The clicked object's name picks the action, so each button's object name must match one of
 	/// these strings exactly.

@@ -3,11 +3,6 @@ using UnityEngine;
 public class MoveRight : MonoBehaviour {
 	public bool right;
 	// Use this for initialization
-	public MoveRight()
-	{
-
-	}
-
 	void Start () {
 
 	}

@@ -4,10 +4,6 @@ public class ProcessBar : MonoBehaviour {
 	private float speedMen;
 	private bool isPlay;
 	// Use this for initialization
-	public ProcessBar()
-	{
-	}
-
 	void Start () {
 
 		speedMen=0.5f;

@@ -25,11 +25,6 @@ public class SelectRound : MonoBehaviour {
 
 	AdmobMIRETRA x;
 	// Use this for initialization
-
-	public SelectRound()
-	{
-	}
-
 	void Start () {
 
 		AddListRound();

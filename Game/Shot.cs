@@ -11,7 +11,6 @@ public class Shot : MonoBehaviour {
 
 	private float timeFire;
 	// Use this for initialization
-	public Shot(){}
 	void Start () {
 		numberShoot = 0;
 		// The first shot can come 0.5 s after start; each shot pushes this 0.5 s further.
