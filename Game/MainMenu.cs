@@ -131,19 +131,19 @@ public class MainMenu : MonoBehaviour
 	}
 	public IEnumerator getdata ()
 	{
-		WWW test = new WWW ("http://www.telnedex.example/leaderboardudid/index/killenemy/" + SystemInfo.deviceUniqueIdentifier + "/aaa/-1/3");
-		yield return test;
+		WWW request = new WWW ("http://www.telnedex.example/leaderboardudid/index/killenemy/" + SystemInfo.deviceUniqueIdentifier + "/aaa/-1/3");
+		yield return request;
 		XMLParser parser = new XMLParser ();		
-		XMLNode node = parser.Parse (test.text);
+		XMLNode node = parser.Parse (request.text);
 		
-		int temp = 0;
+		int row = 0;
 		// Each id node fills the next row, so a response must hold no more than seven.
 		foreach (XMLNode n in node.GetNodeList("root>0>result>0>id")) {
-			_rank [temp] = n.GetValue ("rank>0>_text");
-			_username [temp] = n.GetValue ("username>0>_text");
-			_score [temp] = n.GetValue ("score>0>_text");
-			_level [temp] = n.GetValue ("level>0>_text");
-			temp++;
+			_rank [row] = n.GetValue ("rank>0>_text");
+			_username [row] = n.GetValue ("username>0>_text");
+			_score [row] = n.GetValue ("score>0>_text");
+			_level [row] = n.GetValue ("level>0>_text");
+			row++;
 		}
 		
 		
@@ -151,18 +151,18 @@ public class MainMenu : MonoBehaviour
 	
 	public IEnumerator getdataTop ()
 	{
-		WWW test = new WWW ("http://www.telnedex.example/leaderboardudid/index/killenemy/" + SystemInfo.deviceUniqueIdentifier + "/aaa" + "/1/7");
-		yield return test;
+		WWW request = new WWW ("http://www.telnedex.example/leaderboardudid/index/killenemy/" + SystemInfo.deviceUniqueIdentifier + "/aaa" + "/1/7");
+		yield return request;
 		XMLParser parser = new XMLParser ();		
-		XMLNode node = parser.Parse (test.text);
+		XMLNode node = parser.Parse (request.text);
 		
-		int temp = 0;
+		int row = 0;
 		foreach (XMLNode n in node.GetNodeList("root>0>result>0>id")) {
-			_rank_top [temp] = n.GetValue ("rank>0>_text");
-			_username_top [temp] = n.GetValue ("username>0>_text");
-			_score_top [temp] = n.GetValue ("score>0>_text");
-			_level_top [temp] = n.GetValue ("level>0>_text");
-			temp++;
+			_rank_top [row] = n.GetValue ("rank>0>_text");
+			_username_top [row] = n.GetValue ("username>0>_text");
+			_score_top [row] = n.GetValue ("score>0>_text");
+			_level_top [row] = n.GetValue ("level>0>_text");
+			row++;
 		}
 		
 		
@@ -178,7 +178,7 @@ public class MainMenu : MonoBehaviour
 			
 			// The background colour is saved so the transparent background applies only to RATE,
 			// MORE and HELP and not to the main buttons below.
-			Color temp1 = GUI.backgroundColor;
+			Color background = GUI.backgroundColor;
 			GUI.backgroundColor = Color.clear;
 			
 			if (GUI.Button (new Rect (150, 430, 80, 80), "RATE", TextSmall)) {
@@ -193,7 +193,7 @@ public class MainMenu : MonoBehaviour
 				click_btn_f ();
 				ishelp = true;
 			}
-			GUI.backgroundColor = temp1;
+			GUI.backgroundColor = background;
 			if (GUI.Button (new Rect (440, 80, 236, 56), newgame, Buttonz)) {
 				// The name is stored before the scene loads so it persists for later runs.
 				PlayerPrefs.SetString ("username", username);

@@ -23,7 +23,7 @@ public class SelectRound : MonoBehaviour {
 	public static int levelunlocked; // lay nut gia tri tu gameover
 	public int currentlevel;
 
-	AdmobMIRETRA x;
+	AdmobMIRETRA admob;
 	// Use this for initialization
 	void Start () {
 
@@ -35,8 +35,8 @@ public class SelectRound : MonoBehaviour {
 		levelunlocked = PlayerPrefs.GetInt("levelunlocked", 1);
 		currentlevel=PlayerPrefs.GetInt("currentlevel", 1);
 		//load ads
-		x=(AdmobMIRETRA)GameObject.Find("AdmobMIRETRAObject").GetComponent("AdmobMIRETRA");
-		x.hideBanner();
+		admob=(AdmobMIRETRA)GameObject.Find("AdmobMIRETRAObject").GetComponent("AdmobMIRETRA");
+		admob.hideBanner();
 	}
 	void click_btn_f()
 	{

@@ -22,9 +22,9 @@ public class Shot : MonoBehaviour {
 	void FixedUpdate () {
 		if(GameObject.Find("Menu").GetComponent<Control>().GetIsPlay())
 		{
-			// MyMethod runs first so a flash made in this tick survives until the next one.
-			MyMethod();
-			HandleBan();
+			// ClearEffects runs first so a flash made in this tick survives until the next one.
+			ClearEffects();
+			HandleShoot();
 
 
 			if(GameObject.Find("fire_head"))
@@ -34,7 +34,7 @@ public class Shot : MonoBehaviour {
 		}
 	}
 
-	private void HandleBan()
+	private void HandleShoot()
 	{
 		// A shot also needs no object named weapon_dan, so only one bullet exists at a time.
 		if(GameObject.Find("sung").GetComponent<DriveFlak37>().isShot && timeSpace - Time.time < 0 &&  GameObject.Find ("weapon_dan")==null)
@@ -68,7 +68,7 @@ public class Shot : MonoBehaviour {
 		}
 	}
 
-	private void MyMethod()
+	private void ClearEffects()
 	{
 		Destroy(GameObject.Find("fire_head"));
 
