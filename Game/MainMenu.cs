@@ -99,7 +99,7 @@ public class MainMenu : MonoBehaviour
 		if (PlayerPrefs.HasKey ("username"))
 			username = PlayerPrefs.GetString ("username");
 		else
-			username = "Player-" + (SystemInfo.deviceUniqueIdentifier).Substring (0, 5);
+			username = "Player-" + SystemInfo.deviceUniqueIdentifier.Substring (0, 5);
 		StartCoroutine (sendscore ());
 
 		StartCoroutine (getdata ());
@@ -151,7 +151,7 @@ public class MainMenu : MonoBehaviour
 	
 	public IEnumerator getdataTop ()
 	{
-		WWW request = new WWW ("http://www.telnedex.example/leaderboardudid/index/killenemy/" + SystemInfo.deviceUniqueIdentifier + "/aaa" + "/1/7");
+		WWW request = new WWW ("http://www.telnedex.example/leaderboardudid/index/killenemy/" + SystemInfo.deviceUniqueIdentifier + "/aaa/1/7");
 		yield return request;
 		XMLParser parser = new XMLParser ();		
 		XMLNode node = parser.Parse (request.text);

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class Shot : MonoBehaviour {
-	private Vector3 Vec;
 	private GameObject dan;
 	private bool isUpdate;
 	private float timeSpace;
@@ -43,8 +42,7 @@ public class Shot : MonoBehaviour {
 			fire_gun =(GameObject) Instantiate (GameObject.Find ("lua_dau_sung"), pos, GameObject.Find ("weapon_dan_mau").transform.rotation);
 			fire_gun.name = "fire_head";
 
-			Vec = GameObject.Find("weapon_dan_mau").transform.position;
-			dan = (GameObject)Instantiate(GameObject.Find("weapon_dan_mau"), Vec, GameObject.Find("weapon_dan_mau").transform.rotation);
+			dan = (GameObject)Instantiate(GameObject.Find("weapon_dan_mau"), pos, GameObject.Find("weapon_dan_mau").transform.rotation);
 			dan.particleSystem.enableEmission = true;
 			// This name is what the one-bullet check and the two Update calls below look for.
 			dan.name = "weapon_dan";
@@ -64,7 +62,7 @@ public class Shot : MonoBehaviour {
 			                                               GameObject.Find("tiengsung").transform.position, 	
 			                                               GameObject.Find("tiengsung").transform.rotation);
 			gun_sound.name = "_tiengsung";
-			((AudioSource)gun_sound.GetComponent<AudioSource>()).enabled = true;
+			gun_sound.GetComponent<AudioSource>().enabled = true;
 		}
 	}
 
